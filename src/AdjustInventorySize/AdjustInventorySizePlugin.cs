@@ -24,11 +24,11 @@ public class AdjustInventorySizePlugin : BepInEx.Unity.IL2CPP.BasePlugin
     }
     
     public void OnGameStart() {
-        ItemDatabase itemDatabaseManagerInstance = ItemDatabaseManager._instance;
+        ItemDatabase itemDatabase = ItemDatabaseManager._instance;
         // If the database is not ready at game start, no limits change.
-        if(itemDatabaseManagerInstance == null) return;
+        if(itemDatabase == null) return;
             
-        var itemDataList = itemDatabaseManagerInstance._itemDataList;
+        var itemDataList = itemDatabase._itemDataList;
         if(itemDataList == null) return;
         
         for (int i = 0; i < itemDataList.Count; i++) {
@@ -42,12 +42,12 @@ public class AdjustInventorySizePlugin : BepInEx.Unity.IL2CPP.BasePlugin
                 Log.LogWarning($"Item: {itemData._name} | Category: {itemData._type} | New Max: {val}");
                 newMax = val;
             } else {
-                int someVal = 1;
+                int flagValue = 1;
                 bool itemHasFlag = false;
-                // Tests the 16 single-bit flags 1, 2, 4 … 32768, doubling someVal each pass.
+                // Tests the 16 single-bit flags 1, 2, 4 … 32768, doubling flagValue each pass.
                 for (int j = 1; j < 17; j++) {
-                    Types flag = (Types)someVal;
-                    someVal *= 2;
+                    Types flag = (Types)flagValue;
+                    flagValue *= 2;
                     if (itemData._type.HasFlag(flag) && 
                         BetterFileConfig.entries.TryGetValue(flag.ToString(), out val)) {
                         // The first matching category replaces the game's limit even when lower;
