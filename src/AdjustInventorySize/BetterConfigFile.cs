@@ -21,9 +21,7 @@ public class BetterConfigFile
         var lines = File.ReadAllLines(path);
 
         for (int i = 0; i < lines.Length; i++) {
-            string line = lines[i];
-            
-            string tLine = line.Trim();
+            string tLine = lines[i].Trim();
             if(tLine.StartsWith("#")) continue;
             if(tLine.StartsWith("[") && tLine.EndsWith("]")) continue;
             
@@ -34,10 +32,9 @@ public class BetterConfigFile
             string itemName = parts[0].Trim();
             string itemStackSizeStr = parts[1].Trim();
 
-            int itemStackSize = -1;
             // Values that are not plain integers, including ones followed by a trailing comment,
             // are skipped silently.
-            if(!int.TryParse(itemStackSizeStr, out itemStackSize)) continue;
+            if(!int.TryParse(itemStackSizeStr, out int itemStackSize)) continue;
             
             // Add throws on a duplicate name, failing the whole load. Names are case-sensitive.
             entries.Add(itemName, itemStackSize);
